@@ -150,28 +150,21 @@ public static class Program
     {
         RootHandler root = RootHandler.Instance;
         AudioSource sound = SoundManager.Instance.sound;
+        Transform camera = ZoomCamera.instance.transform;
         string state = "status " + GameState.Instance.status + " | " + Shown(root.lbl_score) + " | " + Shown(root.lbl_highscore);
         GameObject player = root.playHandler == null ? null : root.playHandler.player;
         if (player != null)
         {
-            Spine.TrackEntry animation = player.GetComponent<SkeletonAnimation>().state.GetCurrent(0);
             state += " | player " + Round(player.transform.localPosition.x) + "," + Round(player.transform.localPosition.y)
-                + " " + (animation == null ? "-" : animation.name);
+                + " " + player.GetComponent<SkeletonAnimation>().state.GetCurrent(0)?.name;
         }
-        return state + " | sound " + (sound.clip == null ? "-" : sound.clip.name) + (sound.loop ? " loop" : "") + (sound.mute ? " muted" : "")
-            + " | camera x " + Round(ZoomCamera.instance.transform.localPosition.x)
-            + " | tiles " + GameObject.FindGameObjectsWithTag("Ground").Length + " spears " + Object.FindObjectsOfType<SpearController>().Length
-            + " traps " + Object.FindObjectsOfType<TrapController>().Length + " coins " + Object.FindObjectsOfType<CoinController>().Length
-            + (ZoomCamera.instance.transform.childCount > 0 ? " | GAME OVER panel shown" : "");
+        return state + " | sound " + (sound.clip == null ? "none" : sound.clip.name) + (sound.loop ? " loop" : "") + (sound.mute ? " muted" : "")
+            + " | camera x " + Round(camera.localPosition.x) + " | tiles " + GameObject.FindGameObjectsWithTag("Ground").Length
+            + " spears " + Object.FindObjectsOfType<SpearController>().Length + " traps " + Object.FindObjectsOfType<TrapController>().Length
+            + " coins " + Object.FindObjectsOfType<CoinController>().Length + (camera.childCount > 0 ? " | GAME OVER panel shown" : "");
     }
 
-    static string Shown(UILabel label)
-    {
-        return label.gameObject.activeSelf ? "\"" + label.text + "\"" : "(" + label.gameObject.name + " hidden)";
-    }
+    static string Shown(UILabel label) => label.gameObject.activeSelf ? "\"" + label.text + "\"" : label.gameObject.name + " hidden";
 
-    static string Round(float value)
-    {
-        return ((int)System.Math.Round(value)).ToString(CultureInfo.InvariantCulture);
-    }
+    static int Round(float value) => (int)System.Math.Round(value);
 }

@@ -23,17 +23,10 @@ namespace Spine
     {
         Dictionary<int, TrackEntry> tracks = new Dictionary<int, TrackEntry>();
 
-        public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop)
-        {
-            return tracks[trackIndex] = new TrackEntry { name = animationName, loop = loop };
-        }
+        public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop) =>
+            tracks[trackIndex] = new TrackEntry { name = animationName, loop = loop };
 
-        public TrackEntry GetCurrent(int trackIndex)
-        {
-            TrackEntry entry;
-            tracks.TryGetValue(trackIndex, out entry);
-            return entry;
-        }
+        public TrackEntry GetCurrent(int trackIndex) => tracks.GetValueOrDefault(trackIndex);
     }
 }
 

@@ -1,0 +1,2 @@
+// Stand-in for Unity's UI namespace, which PlatformManager names and does not use.
+namespace UnityEngine.UI { }
