@@ -9,7 +9,7 @@ public class HomeHandler : MonoBehaviour {
     public GameObject icon_ninjashida;
     public GameObject music_on;
     public GameObject music_off;
-    bool isMusic;
+    bool isMuted;
 
     Vector3 vecScale = new Vector3(1.2f, 1.2f, 1f);
 
@@ -22,11 +22,10 @@ public class HomeHandler : MonoBehaviour {
       ScaleTitle(true, obj_play);
       ScaleTitle(true, icon_ninjashida);
        
-        // A stored music value of 0 means muted; a missing key counts as 1, sound on. isMusic is
-        // true when muted.
+        // A stored music value of 0 means muted; a missing key counts as 1, sound on.
         if(PlayerPrefs.GetInt("music", 1) == 0)
         {
-            isMusic = true;
+            isMuted = true;
             SoundManager.Instance.sound.mute = true;
             SoundManager.Instance.music.mute = true;
             music_on.SetActive(false);
@@ -35,7 +34,7 @@ public class HomeHandler : MonoBehaviour {
         }
         else
         {
-             isMusic = false;
+             isMuted = false;
             SoundManager.Instance.sound.mute = false;
             SoundManager.Instance.music.mute = false;
             music_on.SetActive(true);
@@ -98,10 +97,9 @@ public class HomeHandler : MonoBehaviour {
    public void Btn_Sounds_Click()
     {
        
-        // isMusic true means muted; both sources are muted together and the choice is saved so
-        // Start restores it.
-        isMusic = !isMusic;
-        if(isMusic)
+        // Both sources are muted together and the choice is saved so Start restores it.
+        isMuted = !isMuted;
+        if(isMuted)
         {
             
             PlayerPrefs.SetInt("music", 0);
