@@ -11,13 +11,13 @@ public class PlatformManager : MonoBehaviour {
     public GameObject[] titlePrefabs;
 
 
-    private List<GameObject> activedTiles;
+    private List<GameObject> activeTiles;
     GameObject go;
     float SpawnX = -1f;
 
-    float titleLeght = 1970f;
+    float tileLength = 1970f;
 
-    int LenghtOnScreen = 3;
+    int TilesOnScreen = 3;
    
     void Start () {
 
@@ -25,11 +25,11 @@ public class PlatformManager : MonoBehaviour {
         titlePrefabs[0].GetComponent<UISprite>().enabled = true;
         titlePrefabs[1].GetComponent<UISprite>().enabled = true;
 
-        activedTiles = new List<GameObject>();
+        activeTiles = new List<GameObject>();
 
-        for(int i = 0; i < LenghtOnScreen; i++)
+        for(int i = 0; i < TilesOnScreen; i++)
         {
-            SpawnTitle(-1);
+            SpawnTile(-1);
         }
     }
 	
@@ -39,10 +39,10 @@ public class PlatformManager : MonoBehaviour {
         {
             // With SpawnX at -1 + 3·1970 = 5909 after setup, the next tile comes once the player's
             // x goes past 2000 - 1 = 1999.
-            if (RootHandler.Instance.playHandler.player.transform.localPosition.x -2000f > SpawnX - LenghtOnScreen * titleLeght )
+            if (RootHandler.Instance.playHandler.player.transform.localPosition.x -2000f > SpawnX - TilesOnScreen * tileLength )
             {
 
-                SpawnTitle(-1);
+                SpawnTile(-1);
                 DeleteTile();
             }
         }
@@ -52,15 +52,15 @@ public class PlatformManager : MonoBehaviour {
     /// <summary>
     /// prefabIndex is ignored; the tile is always picked at random.
     /// </summary>
-    private void SpawnTitle(int prefabIndex = -1)
+    private void SpawnTile(int prefabIndex = -1)
     {
           go = Instantiate(titlePrefabs[Random.Range(0, titlePrefabs.Length)]);
         go.transform.SetParent(transform);
         go.transform.localScale = Vector3.one;
         go.transform.localPosition = Vector3.right * SpawnX - new Vector3(0f, 700f, 0f);
-        SpawnX += titleLeght;
+        SpawnX += tileLength;
        
-        activedTiles.Add(go);
+        activeTiles.Add(go);
        
 
     }
@@ -68,8 +68,8 @@ public class PlatformManager : MonoBehaviour {
     private void DeleteTile()
     {
         // The oldest tile is removed first, so the list stays ordered left to right.
-        Destroy(activedTiles[0]);
-        activedTiles.RemoveAt(0);
+        Destroy(activeTiles[0]);
+        activeTiles.RemoveAt(0);
 
     }
 }
