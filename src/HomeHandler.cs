@@ -80,7 +80,7 @@ public class HomeHandler : MonoBehaviour {
         // The camera is placed at x 400 before the gameplay UI is built, and ZoomCamera.Start
         // takes its offset from this position.
         ZoomCamera.instance.transform.localPosition = new Vector3(400f, 0f, 0f);
-        RootHandler.Instance.InstatiateUI(RootHandler.Instance.UI_GAMEPLAY, true);
+        RootHandler.Instance.InstantiateUI(RootHandler.Instance.UI_GAMEPLAY, true);
 
     }
 

@@ -12,7 +12,7 @@ public class RootHandler : SingletonObject<RootHandler> {
     public GameObject UI_GAMEPLAY;
     public GameObject currentUI;
 
-    public void InstatiateUI(GameObject ui, bool isDestroy)
+    public void InstantiateUI(GameObject ui, bool isDestroy)
     {
         if (isDestroy)
         {
