@@ -132,6 +132,6 @@ public class PlayHandler : MonoBehaviour {
     public void ShowGameOver()
     {
         // Parented to the camera so the game-over panel stays in view.
-        GameObject obj = Instantiate(prb_gameover, ZoomCamera.instance.transform);
+        Instantiate(prb_gameover, ZoomCamera.instance.transform);
     }
 }
