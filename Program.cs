@@ -53,7 +53,7 @@ public static class Program
         background.backgroundSize = 1024f;
         for (int i = 0; i < 3; i++)
         {
-            Make("bg" + i, background.transform).transform.localPosition = new Vector3(i * 1024f, -163f);
+            Make("bg" + i, background.transform).transform.localPosition = new Vector3(i * background.backgroundSize, -163f);
         }
 
         GameManager gameManager = Make("GameManager", null).AddComponent<GameManager>();
@@ -64,8 +64,8 @@ public static class Program
         SoundManager soundManager = sounds.AddComponent<SoundManager>();
         soundManager.sound = sounds.AddComponent<AudioSource>();
         soundManager.music = sounds.AddComponent<AudioSource>();
-        soundManager.clips = new AudioClip[6];
         string[] clipNames = { "music", "run", "jump", "doublejump", "die", "coin" };
+        soundManager.clips = new AudioClip[clipNames.Length];
         for (int i = 0; i < clipNames.Length; i++)
         {
             soundManager.clips[i] = new AudioClip { name = clipNames[i] };
